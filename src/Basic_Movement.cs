@@ -31,10 +31,10 @@ public class Basic_Movement : MonoBehaviour
 		float vert = Input.GetAxis(vertical_axis);
 		float horiz = Input.GetAxis(horizontal_axis);
 
-		// While frozen, this script does not set the velocity, so the body keeps whatever velocity
-		// it already had. The sticks drive menu selection instead.
+		// While frozen, the body stands still and the sticks drive menu selection instead.
 		if (freeze_player)
 		{
+			rb2.velocity = new Vector2(0, 0);
 			moveplz.SetBool("iswalking", false);
 			menu(vert, horiz);
 			return;

@@ -245,14 +245,12 @@ public class GameManager : MonoBehaviour
                 {
                     SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {EnableMovement();}, Dialogue.neednewcorenowfoundore9);}, Dialogue.neednewcorenowfoundore8);}, Dialogue.neednewcorenowfoundore7);}, Dialogue.neednewcorenowfoundore6);}, Dialogue.neednewcorenowfoundore5);}, Dialogue.neednewcorenowfoundore4);}, Dialogue.neednewcorenowfoundore3);}, Dialogue.neednewcorenowfoundore2);}, Dialogue.neednewcorenowfoundore1);
                     interCom = 4;
-                    // goto default returns a non-empty line, so the caller does not freeze players
-                    // even though a chain has started.
-                    goto default;
+                    return "";
                 }
                 else if(interCom == 4)
                 {
                     SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {EnableMovement();}, Dialogue.dadgetsfrustrated5);}, Dialogue.dadgetsfrustrated4);}, Dialogue.dadgetsfrustrated3);}, Dialogue.dadgetsfrustrated2);}, Dialogue.dadgetsfrustrated1);
-                    goto default;
+                    return "";
                 }
                 else
                 {
@@ -340,7 +338,7 @@ public class GameManager : MonoBehaviour
                             if(Terminal == 0)
                             {
                                 PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {SonBubble.new_conversation(() => {EnableMovement();}, Dialogue.yhaventwewonbutnoterminal5);}, Dialogue.yhaventwewonbutnoterminal4);}, Dialogue.yhaventwewonbutnoterminal3);}, Dialogue.yhaventwewonbutnoterminal2);}, Dialogue.yhaventwewonbutnoterminal1);
-                                goto default;
+                                return "";
                             }
                             else if(Terminal == 1)
                             {
@@ -401,7 +399,7 @@ public class GameManager : MonoBehaviour
                     }
                     else if(Terminal == 0)
                     {
-                        SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {SonBubble.new_conversation(() => {SonBubble.new_conversation(() => {EnableMovement();}, Dialogue.yhaventwewonbutnoterminal1);}, Dialogue.yhaventwewonbutnoterminal1);}, Dialogue.yhaventwewonbutnoterminal1);}, Dialogue.yhaventwewonbutnoterminal1);}, Dialogue.yhaventwewonbutnoterminal1);
+                        SonBubble.new_conversation(() => {PaBubble.new_conversation(() => {SonBubble.new_conversation(() => {SonBubble.new_conversation(() => {SonBubble.new_conversation(() => {EnableMovement();}, Dialogue.yhaventwewonbutnoterminal5);}, Dialogue.yhaventwewonbutnoterminal4);}, Dialogue.yhaventwewonbutnoterminal3);}, Dialogue.yhaventwewonbutnoterminal2);}, Dialogue.yhaventwewonbutnoterminal1);
                         return "";
                     }
                     else

@@ -39,9 +39,10 @@ public class PlayerInteract : MonoBehaviour
     void OnTriggerStay2D(Collider2D collision) {
         // Checked inside OnTriggerStay2D, so a press counts only on a physics step that falls on
         // the frame it happened, and only while the player is touching a trigger.
-        if(Input.GetButtonDown(PlayerInputPrefix + "Fire1") && !movement.freeze_player && !objectSelection.IsAccessingInventory){
+        // A press while frozen still reaches the locker's colour bar, but starts no use.
+        if(Input.GetButtonDown(PlayerInputPrefix + "Fire1") && !objectSelection.IsAccessingInventory){
             ItemInteract interact = collision.gameObject.GetComponent<ItemInteract>();
-            if(interact) {
+            if(interact && !movement.freeze_player) {
                 interact.playerInteract.Invoke();
                 Interact(objectSelection.ItemTypeSelected, interact.itemType);
             }

@@ -138,7 +138,7 @@ public class dialogue : ScriptableObject
 	public string yhaventwewonbutnoterminal5 = "I'll see if I can find it.";
 
 	public string yhaventwewonbutsawterminal1 = "Did the core not work?";
-	public string yhaventwewonbutsawterminal2 = "It does. Now there's a steel baFr in the way.";
+	public string yhaventwewonbutsawterminal2 = "It does. Now there's a steel bar in the way.";
 	public string yhaventwewonbutsawterminal3 = "Can you operate the mechanical arm to move the bar?";
 	public string yhaventwewonbutsawterminal4 = "There's a terminal out there.";
 	public string yhaventwewonbutsawterminal5 = "Yeah, and what's the password?";

@@ -62,6 +62,31 @@ static class Level
         Run($"press {player}Fire1");
     }
 
+    /// <summary>Opens P's inventory, then steps the stick once for each move, or picks there for a 0.</summary>
+    public static void Inventory(string player, params int[] moves)
+    {
+        Run($"press {player}Fire3");
+        foreach (int move in moves)
+        {
+            if (move == 0)
+            {
+                Run($"press {player}Fire1");
+                continue;
+            }
+            Wait(0.3f);
+            Run($"hold {player}Horizontal {move}");
+            Wait(0.2f);
+            Run($"hold {player}Horizontal 0");
+        }
+    }
+
+    /// <summary>Picks the item one step of the stick away and closes the inventory.</summary>
+    public static void Pick(string player, int step)
+    {
+        Inventory(player, step, 0);
+        Run($"press {player}Fire3");
+    }
+
     /// <summary>
     /// Holds both players' next-line buttons and runs frames until done, recording each line that
     /// a bubble types as "P: line", in the order they start.

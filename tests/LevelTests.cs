@@ -59,6 +59,30 @@ public class LevelTests
     }
 
     [Fact]
+    public void FrozenPlayerStandsStillAndStepsMenusOncePerPush()
+    {
+        Load();
+        var movement = Get<Basic_Movement>("Pa");
+        Use("Pa", "ColorPassword");
+        Run("hold PaHorizontal 1");
+        Wait(0.2f);
+        Run("press PaFire3");
+        Wait(0.1f);
+        float x = movement.transform.position.x;
+        Wait(0.5f);
+        Assert.Equal(x, movement.transform.position.x);
+        Assert.Equal(1, movement.horiz_dir);
+        movement.horiz_dir = 0;
+        Wait(0.5f);
+        Assert.Equal(0, movement.horiz_dir);
+        Run("hold PaHorizontal 0");
+        Wait(0.1f);
+        Run("hold PaHorizontal -0.8");
+        Wait(0.1f);
+        Assert.Equal(-1, movement.horiz_dir);
+    }
+
+    [Fact]
     public void LowerFeetDrawInFront()
     {
         Load();
@@ -218,26 +242,14 @@ public class LevelTests
             Use("Son", item);
         Assert.Equal("Metal3x", Get<Text>("SonInventory/ScrapMetal1/Label").text);
         GameObject automaton = Find("SonInventory/Automaton");
-        Combine(1);
+        Inventory("Son", 0, 1, 0);
         Assert.False(automaton.activeSelf);
         Assert.True(Find("SonInventory/ScrapMetal1").activeSelf);
         GameManager.singleton.OdiJr = 3;
-        Combine(-1);
+        Inventory("Son", 0, -1, 0);
         Assert.True(automaton.activeSelf);
         Assert.False(Find("SonInventory/ScrapMetal1").activeSelf || Find("SonInventory/BlueprintOfEasyAutomation").activeSelf);
         Assert.Contains("Son: I did it. I built an automaton. Now to get the ore for the core.", Listen(() => false, 8));
-    }
-
-    /// <summary>Son opens the inventory, picks the selected slot, steps once and picks the next.</summary>
-    static void Combine(int step)
-    {
-        Run("press SonFire3");
-        Run("press SonFire1");
-        Wait(0.3f);
-        Run($"hold SonHorizontal {step}");
-        Wait(0.2f);
-        Run("hold SonHorizontal 0");
-        Run("press SonFire1");
     }
 
     [Fact]
@@ -261,17 +273,44 @@ public class LevelTests
     }
 
     [Fact]
+    public void ColourLockOpensOnPaAndEndsOnTheRightCode()
+    {
+        Load();
+        GameObject bar = Find("Locker/PuzzleBar");
+        var puzzle = bar.GetComponent<PuzzleBar>();
+        Use("Pa", "Locker");
+        Assert.True(bar.activeSelf && Frozen("Pa"));
+        foreach (string push in new[] { "PaVertical -1", "PaHorizontal 1", "PaHorizontal 1" })
+        {
+            Run("hold " + push);
+            Wait(0.1f);
+            Run("hold " + push.Split(' ')[0] + " 0");
+            Wait(0.1f);
+        }
+        Assert.Equal(new[] { 2, 0, 0 }, puzzle.panel_colors);
+        Assert.Equal(puzzle.colors[2], puzzle.panels[0].color);
+        Assert.Equal(new[] { false, false, true }, puzzle.highlights.Select(h => h.enabled));
+        Run("press PaFire1");
+        Assert.False(bar.activeSelf || Frozen("Pa"));
+        Assert.True(Find("Locker").activeSelf);
+        Assert.False(GameManager.singleton.endCam.enabled);
+        Wait(0.1f);
+        Run("press PaFire1");
+        Run("hold PaVertical 1");
+        Wait(0.1f);
+        Run("hold PaVertical 0");
+        Wait(0.1f);
+        Run("press PaFire1");
+        Assert.False(Frozen("Pa") || Find("Locker").activeSelf);
+        Assert.True(GameManager.singleton.endCam.enabled && Find("GameManager/pabadend1").activeSelf);
+    }
+
+    [Fact]
     public void EndingShowsEachCardForFourSecondsThenRestarts()
     {
         Load();
         Use("Pa", "ColorPassword");
-        Run("press PaFire3");
-        Wait(0.3f);
-        Run("hold PaHorizontal 1");
-        Wait(0.2f);
-        Run("hold PaHorizontal 0");
-        Run("press PaFire1");
-        Run("press PaFire3");
+        Pick("Pa", 1);
         Use("Pa", "Locker");
         GameManager manager = GameManager.singleton;
         Assert.True(manager.endCam.enabled);
