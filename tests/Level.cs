@@ -34,6 +34,12 @@ static class Level
 
     public static T Get<T>(string path) => Find(path).GetComponent<T>();
 
+    public static readonly dialogue Lines = new dialogue();
+
+    /// <summary>The talk's lines in order, each with the player whose bubble types it.</summary>
+    public static string[] Said(string talk, params string[] speakers) =>
+        speakers.Select((p, i) => $"{p}: {typeof(dialogue).GetField(talk + (i + 1)).GetValue(Lines)}").ToArray();
+
     public static bool Frozen(string player) => Get<Basic_Movement>(player).freeze_player;
 
     /// <summary>Holds one of P's sticks for as long as the distance takes at 7 units a second.</summary>

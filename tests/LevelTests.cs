@@ -8,8 +8,6 @@ using static Level;
 
 public class LevelTests
 {
-    static readonly dialogue Lines = new dialogue();
-
     [Fact]
     public void TitleMenuOpensTheLevel()
     {
@@ -197,8 +195,7 @@ public class LevelTests
         Load();
         Use("Son", "OdiJr");
         Assert.True(Frozen("Pa") && Frozen("Son"));
-        string[] speakers = { "Son", "Son", "Pa", "Son", "Pa", "Son", "Pa" };
-        Assert.Equal(speakers.Select((p, i) => $"{p}: {typeof(dialogue).GetField("odijrnomanual" + (i + 1)).GetValue(Lines)}"), Talk());
+        Assert.Equal(Said("odijrnomanual", "Son", "Son", "Pa", "Son", "Pa", "Son", "Pa"), Talk());
         Assert.Equal(0, Find("Pa/Bubble").transform.localScale.x);
         Assert.Equal(-16, Find("OdiJr").transform.position.x);
     }

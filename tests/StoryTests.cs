@@ -1,15 +1,8 @@
-using System.Linq;
 using Xunit;
 using static Level;
 
 public class StoryTests
 {
-    static readonly dialogue Lines = new dialogue();
-
-    /// <summary>The talk's lines in order, each with the player whose bubble types it.</summary>
-    static string[] Said(string talk, params string[] speakers) =>
-        speakers.Select((p, i) => $"{p}: {typeof(dialogue).GetField(talk + (i + 1)).GetValue(Lines)}").ToArray();
-
     static void Heard(string[] expected)
     {
         Assert.True(Frozen("Pa") && Frozen("Son"));

@@ -108,7 +108,7 @@ namespace UnityEngine
     /// <summary>Keyframes in time order; Evaluate interpolates linearly and holds the end values.</summary>
     public class AnimationCurve
     {
-        public Keyframe[] keys;
+        readonly Keyframe[] keys;
 
         public AnimationCurve(params Keyframe[] keys)
         {
