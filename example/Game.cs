@@ -122,9 +122,11 @@ public static class Game
             {
                 TextMeshProUGUI tmp => $" text \"{tmp.text}\"",
                 Text label => $" text \"{label.text}\"",
-                SpriteRenderer sr => $" sprite {sr.color}{(sr.flipX ? " flipped" : "")}{(sr.enabled ? "" : " off")} order {sr.sortingOrder}",
+                SpriteRenderer sr => $" sprite {sr.color}{(sr.flipX ? " flipped" : "")}{(sr.enabled ? "" : " off")} layer {sr.sortingLayerName} order {sr.sortingOrder}",
+                Canvas canvas => $" canvas layer {canvas.sortingLayerName} order {canvas.sortingOrder}",
+                Animator animator => string.Concat(animator.boolsOn.Select(flag => " " + flag)),
                 Camera cam => $" camera fov {cam.fieldOfView:0.#}{(cam.enabled ? "" : " off")}",
-                AudioSource audio => $" audio {audio.volume:0.##}",
+                AudioSource audio => $" audio {audio.volume:0.##}{(audio.isPlaying ? " playing" : "")}",
                 _ => ""
             });
         text.AppendLine();

@@ -120,6 +120,8 @@ public class PlayerObjectSelection : MonoBehaviour
 	{
 		selection1 = -1;
 		selection2 = -1;
+		if (IsAccessingInventory)
+			StoppedAccessingInventory?.Invoke();
 		IsAccessingInventory = false;
 		selectorHighlight.gameObject.SetActive(false);
 		firstSelected.gameObject.SetActive(false);

@@ -239,14 +239,26 @@ public class LevelTests
             Use("Son", item);
         Assert.Equal("Metal3x", Get<Text>("SonInventory/ScrapMetal1/Label").text);
         GameObject automaton = Find("SonInventory/Automaton");
+        Transform son = Find("Son").transform;
+        // Either way the combination closes the inventory and Son walks again.
+        void Walks()
+        {
+            float y = son.position.y;
+            Run("hold SonVertical -1");
+            Wait(0.3f);
+            Run("hold SonVertical 0");
+            Assert.True(son.position.y < y);
+        }
         Inventory("Son", 0, 1, 0);
         Assert.False(automaton.activeSelf);
         Assert.True(Find("SonInventory/ScrapMetal1").activeSelf);
+        Walks();
         GameManager.singleton.OdiJr = 3;
         Inventory("Son", 0, -1, 0);
         Assert.True(automaton.activeSelf);
         Assert.False(Find("SonInventory/ScrapMetal1").activeSelf || Find("SonInventory/BlueprintOfEasyAutomation").activeSelf);
         Assert.Contains("Son: I did it. I built an automaton. Now to get the ore for the core.", Listen(() => false, 8));
+        Walks();
     }
 
     [Fact]

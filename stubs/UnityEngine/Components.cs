@@ -1,6 +1,7 @@
 // A stand-in for Unity, which cannot run here: the built-in components the scripts use. Nothing is
 // drawn or heard; each keeps the values the scripts set.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -22,6 +23,9 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => bools[name] = value;
 
         public bool GetBool(string name) => bools.GetValueOrDefault(name);
+
+        /// <summary>The flags that are on, for the host's screen.</summary>
+        public IEnumerable<string> boolsOn => bools.Where(b => b.Value).Select(b => b.Key);
     }
 
     public class SpriteRenderer : Behaviour
