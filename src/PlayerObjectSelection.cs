@@ -144,25 +144,31 @@ public class PlayerObjectSelection : MonoBehaviour
 	private void IncreaseSelection()
 	{
 		// Stops at the last slot instead of wrapping. Null or inactive slots are skipped by
-		// stepping again.
+		// stepping again; with no shown slot that way, the selection stays where it was.
 		if (index == inventoryItems.Length - 1)
 			return;
+		int from = index;
 		index = Mathf.Abs((index + 1) % (inventoryItems.Length));
 		if (inventoryItems[index] == null || !inventoryItems[index].isActiveAndEnabled)
 		{
 			IncreaseSelection();
+			if (inventoryItems[index] == null || !inventoryItems[index].isActiveAndEnabled)
+				index = from;
 		}
 	}
 	private void DecreaseSelection()
 	{
 		if (index == 0)
 			return;
+		int from = index;
 		// index is at least 1 here, so index - 1 is never negative, and the modulo and Abs leave
 		// it unchanged.
 		index = Mathf.Abs((index - 1) % (inventoryItems.Length));
 		if (inventoryItems[index] == null || !inventoryItems[index].isActiveAndEnabled)
 		{
 			DecreaseSelection();
+			if (inventoryItems[index] == null || !inventoryItems[index].isActiveAndEnabled)
+				index = from;
 		}
 	}
 

@@ -15,10 +15,9 @@ public class PuzzleBar : MonoBehaviour
 	// Start is called before the first frame update
 	void Start()
     {
-		// There is one color slot per entry in colors, so panels must hold at least as many
-		// entries. Every panel starts at color 0.
-		panel_colors = new int[colors.Length];
-		for (int i = 0; i < colors.Length; i++)
+		// There is one color slot per panel. Every panel starts at color 0.
+		panel_colors = new int[panels.Length];
+		for (int i = 0; i < panels.Length; i++)
         {
 			panel_colors[i] = 0;
         }

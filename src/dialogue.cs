@@ -23,7 +23,7 @@ public class dialogue : ScriptableObject
 	public string opening2 = "Jazz is the bee's knees, Pa!";
 	public string opening3 = "Help me get the trolley running.";
 	public string opening4 = "You never listen to me. I keep saying we need a new one.";
-	public string opening5 = "No." + "If it works we keep it." + "Now turn off that music and help me-.";
+	public string opening5 = "No. " + "If it works we keep it. " + "Now turn off that music and help me-.";
 	/// <summary>
 	/// Opening lines with an s prefix belong to the son, and those with a p prefix to the father.
 	/// </summary>

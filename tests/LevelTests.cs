@@ -211,16 +211,13 @@ public class LevelTests
         Use("Son", "ScrapMetal1");
         Assert.False(Find("ScrapMetal1").activeSelf);
         Assert.Equal("Metal1x", Get<Text>("SonInventory/ScrapMetal1/Label").text);
-        Run("press SonFire3");
+        // No step lands on a hidden slot at either end: the glasses on the left, after the scrap on the right.
+        Inventory("Son", -1, -1, 1);
         Assert.True(inventory.IsAccessingInventory && Frozen("Son"));
-        foreach (int step in new[] { 1, -1 })
-        {
-            Wait(0.3f);
-            Run($"hold SonHorizontal {step}");
-            Wait(0.2f);
-            Run("hold SonHorizontal 0");
-        }
-        // Back over the hidden blueprint slot to the bag.
+        Assert.Equal(Find("SonInventory/ScrapMetal1").transform.position.x, Find("SonInventory/Selector").transform.position.x);
+        Run("press SonFire3");
+        Wait(0.1f);
+        Inventory("Son", 1, -1);
         Assert.Equal(Find("SonInventory/BagOfTools").transform.position.x, Find("SonInventory/Selector").transform.position.x);
         Run("press SonFire1");
         Run("press SonFire3");
@@ -287,6 +284,9 @@ public class LevelTests
         Load();
         GameObject bar = Find("Locker/PuzzleBar");
         var puzzle = bar.GetComponent<PuzzleBar>();
+        // A fourth panel, one more than the colours, keeps a colour of its own.
+        puzzle.panels = puzzle.panels.Append(new GameObject().AddComponent<SpriteRenderer>()).ToArray();
+        puzzle.highlights = puzzle.highlights.Append(new GameObject().AddComponent<SpriteRenderer>()).ToArray();
         Use("Pa", "Locker");
         Assert.True(bar.activeSelf && Frozen("Pa"));
         foreach (string push in new[] { "PaVertical -1", "PaHorizontal 1", "PaHorizontal 1" })
@@ -296,9 +296,9 @@ public class LevelTests
             Run("hold " + push.Split(' ')[0] + " 0");
             Wait(0.1f);
         }
-        Assert.Equal(new[] { 2, 0, 0 }, puzzle.panel_colors);
+        Assert.Equal(new[] { 2, 0, 0, 0 }, puzzle.panel_colors);
         Assert.Equal(puzzle.colors[2], puzzle.panels[0].color);
-        Assert.Equal(new[] { false, false, true }, puzzle.highlights.Select(h => h.enabled));
+        Assert.Equal(new[] { false, false, true, false }, puzzle.highlights.Select(h => h.enabled));
         Run("press PaFire1");
         Assert.False(bar.activeSelf || Frozen("Pa"));
         Assert.True(Find("Locker").activeSelf);

@@ -3,18 +3,14 @@ using Xunit;
 
 public class ValidatorTests
 {
-    // Feeds the characters one at a time, as a TMP input field does.
+    // Feeds the characters one at a time, as a TMP input field does, keeping the text that the
+    // validator leaves.
     static string Type(TMP_InputValidator validator, string typed)
     {
         string text = "";
         int pos = 0;
         foreach (char ch in typed)
-        {
-            string before = text;
-            char accepted = validator.Validate(ref text, ref pos, ch);
-            if (accepted != 0 && text == before)
-                text += accepted;
-        }
+            validator.Validate(ref text, ref pos, ch);
         return text;
     }
 

@@ -11,6 +11,7 @@ namespace TMPro
 			// Returning (char)0 rejects the typed character.
 			if (ch >= '0' && ch <= '9')
 			{
+				text += ch;
 				pos += 1;
 				return ch;
 			}
