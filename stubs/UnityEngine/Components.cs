@@ -10,10 +10,9 @@ namespace UnityEngine
         public Vector2 velocity;
     }
 
-    /// <summary>A trigger box of the given size, centred on the object.</summary>
+    /// <summary>A trigger box one unit square, centred on the object.</summary>
     public class Collider2D : Behaviour
     {
-        public Vector2 size = new Vector2(1, 1);
     }
 
     public class Animator : Behaviour

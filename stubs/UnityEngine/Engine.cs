@@ -133,7 +133,7 @@ namespace UnityEngine
         static bool Overlap(Collider2D a, Collider2D b)
         {
             Vector3 d = a.transform.position - b.transform.position;
-            return Mathf.Abs(d.x) < (a.size.x + b.size.x) / 2 && Mathf.Abs(d.y) < (a.size.y + b.size.y) / 2;
+            return Mathf.Abs(d.x) < 1 && Mathf.Abs(d.y) < 1;
         }
 
         static void Touch((Collider2D, Collider2D) pair, string message)
