@@ -10,7 +10,7 @@ public class Basic_Movement : MonoBehaviour
 	[SerializeField]
 	private float move_spd = 7;
 	private Rigidbody2D rb2;
-	private Animator moveplz;
+	private Animator animator;
 	public bool freeze_player = false;
 	private bool vert_zero = true, horiz_zero = true;
 	public int vert_dir = 0, horiz_dir = 0;
@@ -21,7 +21,7 @@ public class Basic_Movement : MonoBehaviour
     {
 		rb2 = GetComponent<Rigidbody2D>();
 		// Expects a child named "Visual" that carries both the Animator and the SpriteRenderer.
-		moveplz = transform.Find("Visual").GetComponent<Animator>();
+		animator = transform.Find("Visual").GetComponent<Animator>();
 		sr = transform.Find("Visual").GetComponent<SpriteRenderer>();
 	}
 
@@ -35,7 +35,7 @@ public class Basic_Movement : MonoBehaviour
 		if (freeze_player)
 		{
 			rb2.velocity = new Vector2(0, 0);
-			moveplz.SetBool("iswalking", false);
+			animator.SetBool("iswalking", false);
 			menu(vert, horiz);
 			return;
 		}
@@ -90,8 +90,8 @@ public class Basic_Movement : MonoBehaviour
 			// keeps its previous state.
 			if (Mathf.Abs(vert) > Mathf.Abs(horiz))
 			{
-				moveplz.SetBool("iswalking", true);
-				moveplz.SetBool("issideways", false);
+				animator.SetBool("iswalking", true);
+				animator.SetBool("issideways", false);
 			}
 			if (Mathf.Abs(horiz) > Mathf.Abs(vert))
 			{
@@ -104,14 +104,14 @@ public class Basic_Movement : MonoBehaviour
 				{
 					sr.flipX = true;
 				}
-				moveplz.SetBool("issideways", true);
-				moveplz.SetBool("iswalking", false);
+				animator.SetBool("issideways", true);
+				animator.SetBool("iswalking", false);
 			}
 		}
 		if (vert == 0 && horiz == 0)
 		{
-			moveplz.SetBool("iswalking", false);
-			moveplz.SetBool("issideways", false);
+			animator.SetBool("iswalking", false);
+			animator.SetBool("issideways", false);
 		}
 	}
 }
