@@ -127,17 +127,17 @@ public class PlayerObjectSelection : MonoBehaviour
 		firstSelected.gameObject.SetActive(false);
 	}
 
-	internal void AddItem(ItemType cORE)
+	internal void AddItem(ItemType itemType)
 	{
 		// Looks the slot up by its position in inventoryItemTypes. IndexOf gives -1 for a type
 		// that is not listed.
-		var index = inventoryItemTypes.ToList().IndexOf(cORE);
+		var index = inventoryItemTypes.IndexOf(itemType);
 		inventoryItems[index].gameObject.SetActive(true);
 	}
 
-	internal void RemoveItem(ItemType glasses)
+	internal void RemoveItem(ItemType itemType)
 	{
-		var index = inventoryItemTypes.ToList().IndexOf(glasses);
+		var index = inventoryItemTypes.IndexOf(itemType);
 		inventoryItems[index].gameObject.SetActive(false);
 	}
 
@@ -176,7 +176,7 @@ public class PlayerObjectSelection : MonoBehaviour
 	{
 		// All scrap shares one slot. The slot appears with the first piece, and its type becomes
 		// ScrapMetal3 at the third piece, which is the type CombineItems looks for.
-		var i = inventoryItemTypes.ToList().IndexOf(ItemType.ScrapMetal1);
+		var i = inventoryItemTypes.IndexOf(ItemType.ScrapMetal1);
 		ScrapMetalCount += 1;
 		if (ScrapMetalCount == 1)
 		{
@@ -207,8 +207,8 @@ public class PlayerObjectSelection : MonoBehaviour
 				inventoryItems[selection2].gameObject.SetActive(false);
 				// Both ingredient slots are selected again so listeners get (ScrapMetal3,
 				// BlueprintOfEasyAutomation) in a fixed order.
-				selection1 = inventoryItemTypes.ToList().IndexOf(ItemType.ScrapMetal3);
-				selection2 = inventoryItemTypes.ToList().IndexOf(ItemType.BlueprintOfEasyAutomation);
+				selection1 = inventoryItemTypes.IndexOf(ItemType.ScrapMetal3);
+				selection2 = inventoryItemTypes.IndexOf(ItemType.BlueprintOfEasyAutomation);
 			}
 		}
 
