@@ -79,14 +79,14 @@ public class CameraFollowBehavior : MonoBehaviour
 
 
 		//calculate zoom in value
-		float width_shifted = x_high - x_low;
-		float height_shift = y_high - y_low;
-		float center_shift = (width_shifted < height_shift) ? width_shifted : height_shift;
-		center_shift /= 2;
+		float level_width = x_high - x_low;
+		float level_height = y_high - y_low;
+		float half_short_side = (level_width < level_height) ? level_width : level_height;
+		half_short_side /= 2;
 		// The field of view that fits half the shorter level side at the camera's distance, plus 4
 		// degrees of margin. For example, a 40x20 level with the camera at z=-10 gives half = 10,
 		// atan(1) = 45°, times 2 = 90, plus 4 = 94.
-		this.fov = (Mathf.Abs(Mathf.Atan(center_shift / Mathf.Abs(tf.position.z))) * Mathf.Rad2Deg) * 2;
+		this.fov = (Mathf.Abs(Mathf.Atan(half_short_side / Mathf.Abs(tf.position.z))) * Mathf.Rad2Deg) * 2;
 		this.fov += 4f;
 	}
 
@@ -105,8 +105,7 @@ public class CameraFollowBehavior : MonoBehaviour
 
 		//calculate offset
 		float dist = Mathf.Abs(tf.position.z);
-		// Degrees-to-radians factor.
-		float fov_ang = 0.01745329f * this.starting_fov;
+		float fov_ang = Mathf.Deg2Rad * this.starting_fov;
 		// Half the visible extent at the starting field of view. It is scaled by the aspect
 		// fractions below to get the margin kept from each edge.
 		float opp = dist * Mathf.Tan(fov_ang / 2);
@@ -142,9 +141,9 @@ public class CameraFollowBehavior : MonoBehaviour
 		if (zoom_timer > 0)
 		{
 			//time in range [0,1]
-			float normalized_millisecond = zoom_timer/ snap_time;
-			//get value of normalized millisecond
-			float zoom_lerp_val = ac.Evaluate(normalized_millisecond);
+			float normalized_time = zoom_timer/ snap_time;
+			//get value of normalized time
+			float zoom_lerp_val = ac.Evaluate(normalized_time);
 			
 			//lerp fov
 			cam.fieldOfView = (this.fov - this.starting_fov)* zoom_lerp_val + this.starting_fov;

@@ -53,6 +53,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = 0.0174532924f;
+
         public const float Rad2Deg = 57.29578f;
 
         public static float Abs(float f) => Math.Abs(f);
