@@ -113,7 +113,7 @@ public class TextBubble : MonoBehaviour
 		float cur_time = timer / pop_time;
 		cur_time = Mathf.Clamp(cur_time, 0, 1);
 		float multi = ac.Evaluate(cur_time);
-		tm.localPosition = (diff_pos * multi) + start_pos; ;
+		tm.localPosition = (diff_pos * multi) + start_pos;
 		tm.localScale = (diff_size * multi) + start_size;
 	}
 
