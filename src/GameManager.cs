@@ -82,7 +82,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public string PlayerInteractionDialogue(ItemType ItemUsed, ItemType itemInteracted)
     {
-        string mysteryString = "I probably shouldn't mess with this.";
+        string fallbackLine = "I probably shouldn't mess with this.";
 
         // A case that ends with break or goto default always returns the fallback line, even after
         // its flag has been set.
@@ -465,7 +465,7 @@ public class GameManager : MonoBehaviour
             break;
         }
         // Fallback line for any interaction that has no branch of its own.
-        return mysteryString;
+        return fallbackLine;
     }
     /// <summary>
     /// Shows each card for 4 seconds with endCam, then reloads the active scene. Three cards take
